@@ -137,7 +137,7 @@ public class StoreManagement : MonoBehaviour {
 				
 				scoreToSubmit = scoreInformation.totalCoinCollect;
 				// The coins collected in the run are added to the online main balance.
-				Applicasa.IAP.GiveCurrency(scoreToSubmit, Applicasa.Currency.MainCurrency,this.HandleGiveVirtualCurrency);
+				Applicasa.IAP.GiveCurrency(scoreToSubmit, Applicasa.Currency.MainCurrency,HandleGiveVirtualCurrency);
 				//Check to see if the player highscore is greater than the previous highscore 
 				
 				if(PlayerPrefs.GetInt("HighScore") < scoreInformation.DistanceCoverd)
@@ -256,7 +256,7 @@ public class StoreManagement : MonoBehaviour {
 			messageGood = "CoinDoubler";
 		
 			if(coinDoublerCount<7){
-				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.coinDoublers[coinDoublerCount],1,Applicasa.Currency.MainCurrency,this.HandleVirtualGoodPurchase);
+				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.coinDoublers[coinDoublerCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
 			}
 	}
 	public void BuySaveMeKeys(){
@@ -281,7 +281,7 @@ public class StoreManagement : MonoBehaviour {
 			
 			// "<=6" and "<7" are the same cap: the maximum level is 7.
 			if(magnetCount<=6){
-				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.magnets[magnetCount],1,Applicasa.Currency.MainCurrency,this.HandleVirtualGoodPurchase);
+				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.magnets[magnetCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
 			}
 	}
 	
@@ -290,7 +290,7 @@ public class StoreManagement : MonoBehaviour {
 			messageGood = "tornado_Power";
 			
 			if(tornadoPowerCount<=6){
-				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.tornadoPowers[tornadoPowerCount],1,Applicasa.Currency.MainCurrency,this.HandleVirtualGoodPurchase);
+				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.tornadoPowers[tornadoPowerCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
 			}
 	}
 	
@@ -299,14 +299,14 @@ public class StoreManagement : MonoBehaviour {
 			messageGood = "Multiplier";
 			
 			if(doubleMultiplierCount<=6){
-				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.multipliers[doubleMultiplierCount],1,Applicasa.Currency.MainCurrency,this.HandleVirtualGoodPurchase);
+				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.multipliers[doubleMultiplierCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
 			}
 	}
 	public void BuyPowerBooster(){
 			
 			messageGood = "PowerBooster";
 			if(powerBoostCount<=6){
-				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.powerBoosters[powerBoostCount],1,Applicasa.Currency.MainCurrency,this.HandleVirtualGoodPurchase);
+				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.powerBoosters[powerBoostCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
 			}
 	}
 	
@@ -314,7 +314,7 @@ public class StoreManagement : MonoBehaviour {
 			
 			messageGood = "JumboCoin";
 			if(powerJumboCount<=6){
-				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.jumboCoins[powerJumboCount],1,Applicasa.Currency.MainCurrency,this.HandleVirtualGoodPurchase);
+				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.jumboCoins[powerJumboCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
 			}
 	}
 	
@@ -323,7 +323,7 @@ public class StoreManagement : MonoBehaviour {
 			messageGood = "DoubleJump";
 			
 			if(doubleJumpCount<=6){
-			Applicasa.IAP.BuyVirtualGood(ApplicasaStore.doubleJumps[doubleJumpCount],1,Applicasa.Currency.MainCurrency,this.HandleVirtualGoodPurchase);
+			Applicasa.IAP.BuyVirtualGood(ApplicasaStore.doubleJumps[doubleJumpCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
 			}
 	}
 	 
