@@ -150,7 +150,7 @@ public static class Scenes
 		click._gameOverHUD = Hidden (Make ("GameOverHUD", ui, null));
 		click.TotalScoreGameOver = Label<UILabel> ("Distance", click._gameOverHUD, "0");
 		click.TotalStarGameOver = Label<UILabel> ("Stars", click._gameOverHUD, "0");
-		click.MyPlayer = hero;
+		click.MyPlayer = hero.transform.Find ("astroboy").gameObject;
 		click.gameStateScript = manager.GetComponent<GameState> ();
 
 		ScoreManager score = manager.GetComponent<ScoreManager> ();
