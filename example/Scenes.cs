@@ -133,7 +133,7 @@ public static class Scenes
 		play.GetComponent<GamePlayBackHanldeScript> ().clickHUD = click;
 		click._gamePlayHUD = play;
 		click.TotalScoreGamPlay = Label<UILabel> ("Score", play, "0");
-		click.TotalStarGamPlay = Label<UILabel> ("Coins", play, "0");
+		click.TotalStarGamPlay = Label<UILabel> ("CoinCount", play, "0");
 		click.Head1 = Label<UISprite> ("Head1", play, "head");
 		click.Head2 = Label<UISprite> ("Head2", play, "head");
 		click.Head3 = Label<UISprite> ("Head3", play, "head");

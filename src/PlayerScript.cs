@@ -58,7 +58,8 @@ public class PlayerScript : MonoBehaviour
 
 	void Update()
 	{
-		if(gameManagerState.gameStateObj != GameState.GameStateEnum.GameStart)
+		// Nothing moves while the run is paused or over.
+		if(gameManagerState.gameStateObj != GameState.GameStateEnum.GameStart || Time.timeScale == 0)
 		{
 			return;
 		}

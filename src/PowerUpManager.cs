@@ -269,9 +269,10 @@ public class PowerUpManager : MonoBehaviour {
                 }
             CurrntPower = PowerState.none;
             tim = 1f;
-            // The multiplier label resets to 1x whichever power ended.
+            // The multiplier label and the distance multiplier reset to 1x whichever power ended.
             scoreMultiplierRunning = false;
             scoreMultiplierLabel.text = "1x";
+            GetComponent<ScoreManager>().DefaultDisVal = 1;
             clickmanager.invisibleProgressPowerImage();
             CancelInvoke("Repeate");
         }
@@ -310,6 +311,7 @@ public class PowerUpManager : MonoBehaviour {
 		_secondTim= 1f;
 		scoreMultiplierRunning = false;
 		scoreMultiplierLabel.text = "1x";
+		GetComponent<ScoreManager>().DefaultDisVal = 1;
 		clickmanager.invisibleSecondProgressPowerImage();
 		CancelInvoke("RepeateSecondPower");
 	}

@@ -65,6 +65,29 @@ public abstract class SceneTest : IDisposable
 		Run ("wait 0.1", "press ClickManagerHUD PlayButtonMainMenu");
 	}
 
+	/// <summary>After the start delay a spawn marker comes into view and places this obstacle.</summary>
+	protected static void PlaceObstacle (string obstacle, string marker = "SpawnMarker1")
+	{
+		Get<ObstacleEntryScript> ("GameManager").enemyPool = new[] { Obj (obstacle) };
+		Run ("wait 5", "see " + marker);
+	}
+
+	protected static void EndRun ()
+	{
+		PlaceObstacle ("barricade_new");
+		Run ("touch barricade_new", "touch barricade_new", "touch barricade_new");
+	}
+
+	protected static int Balance { get { return Applicasa.IAP.GetCurrentUserMainBalance (); } }
+
+	/// <summary>Spends the whole balance on the back end, then gives the coins.</summary>
+	protected static void SetBalance (int coins)
+	{
+		Applicasa.Action done = (ok, error, id, action) => { };
+		Applicasa.IAP.BuyVirtualGood (new Applicasa.VirtualGood ("all", Balance), 1, Applicasa.Currency.MainCurrency, done);
+		Applicasa.IAP.GiveCurrency (coins, Applicasa.Currency.MainCurrency, done);
+	}
+
 	protected static GameState.GameStateEnum State {
 		get { return Get<GameState> ("GameManager").gameStateObj; }
 	}
