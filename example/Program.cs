@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Reflection;
 using UnityEngine;
 
 public static class Host
@@ -31,6 +32,8 @@ public static class Host
 			Component script = Script (what);
 			if (script == null)
 				Console.WriteLine ("no active " + what);
+			else if (script.GetType ().GetMethod (word [2], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) == null)
+				Console.WriteLine (what + " has no " + word [2]);
 			else
 				Engine.Frame (() => Engine.Send (script, word [2]));
 		} else if (word [0] == "key" && word.Length == 2)
