@@ -13,12 +13,6 @@ namespace Applicasa
 
 	public class Error
 	{
-		public readonly string Message;
-
-		public Error (string message)
-		{
-			Message = message;
-		}
 	}
 
 	public static class Manager
@@ -94,7 +88,7 @@ namespace Applicasa
 		{
 			int price = good.VirtualGoodMainCurrency * quantity;
 			if (price > mainBalance) {
-				callback (false, new Error ("not enough coins"), good.VirtualGoodID, Actions.Purchase);
+				callback (false, new Error (), good.VirtualGoodID, Actions.Purchase);
 				return;
 			}
 			mainBalance -= price;
@@ -104,12 +98,12 @@ namespace Applicasa
 		/// <summary>Real-money billing is not here: always unpaid.</summary>
 		public static void BuyVirtualCurrency (VirtualCurrency pack, Action callback)
 		{
-			callback (false, new Error ("unpaid"), pack.VirtualCurrencyID, Actions.Purchase);
+			callback (false, new Error (), pack.VirtualCurrencyID, Actions.Purchase);
 		}
 
 		public static void BuyWithRealMoney (VirtualGood good, Action callback)
 		{
-			callback (false, new Error ("unpaid"), good.VirtualGoodID, Actions.Purchase);
+			callback (false, new Error (), good.VirtualGoodID, Actions.Purchase);
 		}
 	}
 }

@@ -259,7 +259,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
 
 		/// <summary>World position: the parent's position plus the local offset.</summary>
 		public Vector3 position {

@@ -187,7 +187,7 @@ public class RunTests : SceneTest
 		Assert.False (pattern.activeSelf);
 		Assert.True (pattern.transform.Find ("Coin1").gameObject.activeSelf);
 		Run ("wait 3", "disable TerrainPiece", "enable TerrainPiece");
-		Assert.Equal (1, System.Array.FindAll (Get<AllArrayHolderScript> ("GameManager").coinPatternPool, p => p.activeSelf).Length);
+		Assert.Single (System.Array.FindAll (Get<AllArrayHolderScript> ("GameManager").coinPatternPool, p => p.activeSelf));
 	}
 
 	[Fact]

@@ -94,17 +94,24 @@ public class ShopTests : SceneTest
 	}
 
 	[Fact]
-	public void JumboUpgradeDoublesItsCoinsAndOtherPowersLengthen ()
+	public void EachUpgradeRaisesItsOwnLevelAndPowerTime ()
 	{
 		OpenShop ();
-		SetBalance (750);
-		Run ("press ScrollViewScript jumboCoin_BuyButtonClick", "press ScrollViewScript multiplyer_BuyButtonClick", "press ScrollViewScript tornado_BuyButtonClick");
+		SetBalance (5 * 250);
+		foreach (string item in new[] { "magnet", "tornado", "multiplyer", "powerBooster", "jumboCoin" })
+			Run ("press ScrollViewScript " + item + "_BuyButtonClick");
+		Assert.Equal (0, Balance);
+		foreach (string key in new[] { "MagnetCount1", "TornadoPowerCount1", "MultiplierCount1", "PowerBoostCount", "PowerJumboCount" })
+			Assert.Equal (1, PlayerPrefs.GetInt (key));
 		PowerUpManager powers = Get<PowerUpManager> ("GameManager");
+		Assert.Equal (10.5f, powers.PowerTimeMagnet);
+		Assert.Equal (10.5f, powers.PowerTimeSheild);
+		Assert.Equal (7f, powers.PowerTimeMultiPlyer);
+		Assert.Equal (10.5f, powers.PowerTimeBoost);
 		Assert.Equal (30, powers.PowerTimeJumbo);
 		Assert.Equal ("Double your Power to 60", Text ("JumboCoinText"));
-		Assert.Equal (7f, powers.PowerTimeMultiPlyer);
 		Assert.Equal ("x1", Text ("MultiplierLevel"));
-		Assert.Equal (10.5f, powers.PowerTimeSheild);
+		Assert.Equal ("500", Text ("PowerBoosterPrice"));
 	}
 
 	[Fact]
