@@ -30,7 +30,7 @@ public static class Scenes
 		return go;
 	}
 
-	static T Label<T> (string name, GameObject parent, string text = "") where T : UIWidget
+	static T Widget<T> (string name, GameObject parent, string text = "") where T : UIWidget
 	{
 		T widget = Make (name, parent, null, typeof(T)).GetComponent<T> ();
 		if (widget is UILabel)
@@ -98,17 +98,17 @@ public static class Scenes
 		GameObject ui = Make ("UI Root", null, null);
 		ClickManagerHUD click = Make ("HUDManager", null, null, typeof(ClickManagerHUD)).GetComponent<ClickManagerHUD> ();
 		FadeInOut splash = Make ("Splash", ui, null, typeof(FadeInOut)).GetComponent<FadeInOut> ();
-		splash.Image_One = Label<UISprite> ("Image_One", splash.gameObject, "splash_one").gameObject;
+		splash.Image_One = Widget<UISprite> ("Image_One", splash.gameObject, "splash_one").gameObject;
 		splash.Image_One.GetComponent<UISprite> ().color = new Color (1, 1, 1, 0);
-		splash.Image_Two = Label<UISprite> ("Image_Two", splash.gameObject, "splash_two").gameObject;
-		splash.Image_Three = Label<UISprite> ("Image_Three", splash.gameObject, "splash_three").gameObject;
-		splash.Image_Four = Label<UISprite> ("Image_Four", splash.gameObject, "splash_four").gameObject;
+		splash.Image_Two = Widget<UISprite> ("Image_Two", splash.gameObject, "splash_two").gameObject;
+		splash.Image_Three = Widget<UISprite> ("Image_Three", splash.gameObject, "splash_three").gameObject;
+		splash.Image_Four = Widget<UISprite> ("Image_Four", splash.gameObject, "splash_four").gameObject;
 
 		GameObject menu = Make ("MainMenu", ui, null, typeof(MenuBackHandleScript));
 		menu.GetComponent<MenuBackHandleScript> ().RateDialogBox = Hidden (Make ("RateDialogBox", ui, null));
 		click._mainMenuHUD = menu;
 		click._soundButton = Make ("SoundButton", ui, null);
-		Label<UISlicedSprite> ("Background", click._soundButton, "sound_on");
+		Widget<UISlicedSprite> ("Background", click._soundButton, "sound_on");
 		click.grid = Make ("ShareGrid", ui, null);
 		click.bgGrid = Make ("ShareGridBg", ui, null);
 		click.grid.transform.localPosition = click.bgGrid.transform.localPosition = new Vector3 (-11.44696f, -225.1249f, 0);
@@ -119,37 +119,37 @@ public static class Scenes
 		click._settingMenuHUD = settings.settingHUD = Hidden (settings.gameObject);
 		settings.menuHUD = menu;
 		settings.soundBtn = Make ("SoundBtn", settings.gameObject, null);
-		Label<UISlicedSprite> ("Background", settings.soundBtn, "sound_on");
-		Label<UILabel> ("Sound_Label", settings.soundBtn, "Sound On");
+		Widget<UISlicedSprite> ("Background", settings.soundBtn, "sound_on");
+		Widget<UILabel> ("Sound_Label", settings.soundBtn, "Sound On");
 		settings.reminderBtn = Make ("ReminderBtn", settings.gameObject, null);
-		Label<UISlicedSprite> ("Background", settings.reminderBtn, "reminder_on");
-		Label<UILabel> ("Reminder_Label", settings.reminderBtn, "Reminder On");
+		Widget<UISlicedSprite> ("Background", settings.reminderBtn, "reminder_on");
+		Widget<UILabel> ("Reminder_Label", settings.reminderBtn, "Reminder On");
 		settings.notificationBtn = Make ("NotificationBtn", settings.gameObject, null);
-		Label<UISlicedSprite> ("Background", settings.notificationBtn, "notification_on");
-		Label<UILabel> ("Notification_Label", settings.notificationBtn, "Notification On");
+		Widget<UISlicedSprite> ("Background", settings.notificationBtn, "notification_on");
+		Widget<UILabel> ("Notification_Label", settings.notificationBtn, "Notification On");
 
 		// The play HUD
 		GameObject play = Hidden (Make ("PlayHUD", ui, null, typeof(GamePlayBackHanldeScript)));
 		play.GetComponent<GamePlayBackHanldeScript> ().clickHUD = click;
 		click._gamePlayHUD = play;
-		click.TotalScoreGamPlay = Label<UILabel> ("Score", play, "0");
-		click.TotalStarGamPlay = Label<UILabel> ("CoinCount", play, "0");
-		click.Head1 = Label<UISprite> ("Head1", play, "head");
-		click.Head2 = Label<UISprite> ("Head2", play, "head");
-		click.Head3 = Label<UISprite> ("Head3", play, "head");
+		click.TotalScoreGamPlay = Widget<UILabel> ("Score", play, "0");
+		click.TotalStarGamPlay = Widget<UILabel> ("CoinCount", play, "0");
+		click.Head1 = Widget<UISprite> ("Head1", play, "head");
+		click.Head2 = Widget<UISprite> ("Head2", play, "head");
+		click.Head3 = Widget<UISprite> ("Head3", play, "head");
 		click._progressbar = Hidden (Make ("PowerBar", play, null, typeof(UISlider)));
-		click._multiplyerIcon = Hidden (Label<UISprite> ("PowerIcon", play).gameObject);
-		click._glowMultiplyerIcon = Hidden (Label<UISprite> ("PowerGlow", play).gameObject);
+		click._multiplyerIcon = Hidden (Widget<UISprite> ("PowerIcon", play).gameObject);
+		click._glowMultiplyerIcon = Hidden (Widget<UISprite> ("PowerGlow", play).gameObject);
 		click._secondProgressbar = Hidden (Make ("SecondPowerBar", play, null, typeof(UISlider)));
-		click._secondMultiplyerIcon = Hidden (Label<UISprite> ("SecondPowerIcon", play).gameObject);
-		click._glowSecondMultiplyerIcon = Hidden (Label<UISprite> ("SecondPowerGlow", play).gameObject);
+		click._secondMultiplyerIcon = Hidden (Widget<UISprite> ("SecondPowerIcon", play).gameObject);
+		click._glowSecondMultiplyerIcon = Hidden (Widget<UISprite> ("SecondPowerGlow", play).gameObject);
 
 		GameObject pause = Hidden (Make ("PauseHUD", ui, null, typeof(GamePauseBackHandleScript)));
 		pause.GetComponent<GamePauseBackHandleScript> ().gamevalue = play.GetComponent<GamePlayBackHanldeScript> ();
 		click._gamePauseHUD = pause;
 		click._gameOverHUD = Hidden (Make ("GameOverHUD", ui, null));
-		click.TotalScoreGameOver = Label<UILabel> ("Distance", click._gameOverHUD, "0");
-		click.TotalStarGameOver = Label<UILabel> ("Stars", click._gameOverHUD, "0");
+		click.TotalScoreGameOver = Widget<UILabel> ("Distance", click._gameOverHUD, "0");
+		click.TotalStarGameOver = Widget<UILabel> ("Stars", click._gameOverHUD, "0");
 		click.MyPlayer = hero.transform.Find ("astroboy").gameObject;
 		click.gameStateScript = manager.GetComponent<GameState> ();
 
@@ -158,7 +158,7 @@ public static class Scenes
 		score.alexMovementScript = player;
 		PowerUpManager powers = manager.GetComponent<PowerUpManager> ();
 		powers.clickmanager = click;
-		powers.scoreMultiplierLabel = Label<UILabel> ("Multiplier", play, "1x");
+		powers.scoreMultiplierLabel = Widget<UILabel> ("Multiplier", play, "1x");
 		powers.FirstGlowProgressbarIcon = click._glowMultiplyerIcon;
 		powers.SecondGlowProgressbarIcon = click._glowSecondMultiplyerIcon;
 		powers.boostTexture = new Texture { name = "boost" };
@@ -184,16 +184,16 @@ public static class Scenes
 		view.facebookLikeGrid = Make ("FacebookLike", view.earncoinGridPanel, null);
 		Make ("TwitterLike", view.earncoinGridPanel, null).transform.localPosition = new Vector3 (0, -100, 0);
 		view.boostButton = tabs.boostButton = Make ("BoostButton", shop, null);
-		Label<UISlicedSprite> ("Background", view.boostButton, "boost_pressed");
+		Widget<UISlicedSprite> ("Background", view.boostButton, "boost_pressed");
 		view.storeButton = tabs.storeButton = Make ("StoreButton", shop, null);
-		Label<UISlicedSprite> ("Background", view.storeButton, "store_normal");
+		Widget<UISlicedSprite> ("Background", view.storeButton, "store_normal");
 		view.earncoinButton = tabs.earncoinButton = Make ("EarnCoinButton", shop, null);
-		Label<UISlicedSprite> ("Background", view.earncoinButton, "earncoin_normal");
-		view.topText = Label<UISprite> ("TopText", shop, "boost_text").gameObject;
+		Widget<UISlicedSprite> ("Background", view.earncoinButton, "earncoin_normal");
+		view.topText = Widget<UISprite> ("TopText", shop, "boost_text").gameObject;
 
-		store.storeCoinDisplay = Label<UILabel> ("StoreCoins", shop);
-		store.storeKeyDisplay = Label<UILabel> ("StoreKeys", shop);
-		store.scoreMultiplier = Label<UILabel> ("MultiplierLevel", shop, "x1");
+		store.storeCoinDisplay = Widget<UILabel> ("StoreCoins", shop);
+		store.storeKeyDisplay = Widget<UILabel> ("StoreKeys", shop);
+		store.scoreMultiplier = Widget<UILabel> ("MultiplierLevel", shop, "x1");
 		store.highScoreManagement = store.GetComponent<Highscore> ();
 		GameObject boosts = view.boostGridPanel;
 		store.Coindoubler_Label = Upgrade (boosts, "CoinDoubler", out store.coinDoublerLabel, out store.coinDoublerProgressBar);
@@ -209,9 +209,9 @@ public static class Scenes
 	static UILabel Upgrade (GameObject grid, string name, out UILabel price, out UISlider bar)
 	{
 		GameObject entry = Make (name, grid, null);
-		price = Label<UILabel> (name + "Price", entry);
+		price = Widget<UILabel> (name + "Price", entry);
 		bar = Make (name + "Bar", entry, null, typeof(UISlider)).GetComponent<UISlider> ();
-		return Label<UILabel> (name + "Text", entry, name);
+		return Widget<UILabel> (name + "Text", entry, name);
 	}
 
 	/// <summary>The run's world: obstacles, spawn markers, coin patterns, pickups and terrain.</summary>
@@ -279,12 +279,12 @@ public static class Scenes
 		player.magnetInHand = hero.transform.Find ("MagnetInHand").gameObject;
 		GameObject ui = Make ("UI Root", null, null);
 		player.leftSideTutorialScreen = Hidden (Make ("LeftScreen", ui, null));
-		Hidden (Label<UISprite> ("Sprite (finger_01)", player.leftSideTutorialScreen, "finger_01").gameObject);
+		Hidden (Widget<UISprite> ("Sprite (finger_01)", player.leftSideTutorialScreen, "finger_01").gameObject);
 		player.rightSideTutorialScreen = Hidden (Make ("RightScreen", ui, null));
-		Hidden (Label<UISprite> ("Sprite (finger_01)", player.rightSideTutorialScreen, "finger_01").gameObject);
+		Hidden (Widget<UISprite> ("Sprite (finger_01)", player.rightSideTutorialScreen, "finger_01").gameObject);
 		player.arrow = Hidden (Make ("Arrow", ui, null));
 		player.flyingLukaTxtScreen = Hidden (Make ("FlyingLukaText", ui, null));
-		Label<UILabel> ("Text", player.flyingLukaTxtScreen, "Jump over the flying enemy");
+		Widget<UILabel> ("Text", player.flyingLukaTxtScreen, "Jump over the flying enemy");
 
 		string[] zones = { "FlyLukaTriger", "BericadeTut", "FrontLukaTut", "FlylukaTut", "BarrigadeSmall", "MainScene", "JumpEnable", "JumpDisable", "RollEnable", "RollDisable" };
 		foreach (string tag in zones)

@@ -62,13 +62,13 @@ public abstract class UITweener : MonoBehaviour
 	void Update ()
 	{
 		elapsed += Time.deltaTime;
-		float t = duration <= 0 ? 1 : Mathf01 (elapsed / duration);
+		float t = duration <= 0 ? 1 : Clamp01 (elapsed / duration);
 		Sample (t);
 		if (t >= 1)
 			enabled = false;
 	}
 
-	static float Mathf01 (float t)
+	static float Clamp01 (float t)
 	{
 		return t < 0 ? 0 : t > 1 ? 1 : t;
 	}
