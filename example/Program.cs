@@ -12,7 +12,7 @@ public static class Host
 	{
 		Scenes.Register ();
 		Engine.LoadScene ("test");
-		Console.WriteLine ("scene test loaded; commands: press <Script> <handler>, key escape, tap left|right, touch <name or tag>, see|unsee <name>, enable|disable <name>, wait <seconds>, background, show");
+		Console.WriteLine ("scene test loaded; commands: press <Script> <handler>, key escape, tap left|right, touch <name or tag>, see|unsee <name>, enable|disable <name>, wait <seconds>, background, network off|on, show");
 		string line;
 		while (!Engine.Quitting && (line = Console.ReadLine ()) != null)
 			Run (line);
@@ -50,6 +50,8 @@ public static class Host
 			Engine.Wait (seconds);
 		else if (word [0] == "background")
 			Engine.Frame (() => Engine.Broadcast ("OnApplicationPause", true));
+		else if (word [0] == "network" && (what == "off" || what == "on"))
+			Application.internetReachability = what == "on" ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
 		else if (word [0] == "show")
 			Console.Write (Show ());
 		else
@@ -113,10 +115,10 @@ public static class Host
 			Engine.Frame (() => go.SetActive (on));
 	}
 
-	/// <summary>The active panels, the active labels, the game state, distance, coins and balance.</summary>
+	/// <summary>The active panels, labels, sprites and bars, the game state, distance, coins and balance.</summary>
 	public static string Show ()
 	{
-		List<string> panels = new List<string> (), labels = new List<string> ();
+		List<string> panels = new List<string> (), labels = new List<string> (), sprites = new List<string> (), bars = new List<string> ();
 		GameObject ui = GameObject.Find ("UI Root");
 		if (ui != null)
 			foreach (Transform panel in ui.transform)
@@ -124,7 +126,13 @@ public static class Host
 					panels.Add (panel.name);
 		foreach (UILabel label in (UILabel[])UnityEngine.Object.FindObjectsOfType (typeof(UILabel)))
 			labels.Add (label.name + "=" + label.text);
-		string text = "panels: " + string.Join (", ", panels) + "\nlabels: " + string.Join ("; ", labels) + "\n";
+		foreach (UISprite sprite in (UISprite[])UnityEngine.Object.FindObjectsOfType (typeof(UISprite)))
+			if (sprite.enabled && UnderUi (sprite.transform))
+				sprites.Add (Path (sprite) + "=" + sprite.spriteName + (sprite.color.a < 1 ? "@" + sprite.color.a.ToString ("0.00", CultureInfo.InvariantCulture) : ""));
+		foreach (UISlider bar in (UISlider[])UnityEngine.Object.FindObjectsOfType (typeof(UISlider)))
+			bars.Add (Path (bar) + "=" + bar.sliderValue.ToString ("0.00", CultureInfo.InvariantCulture));
+		string text = "panels: " + string.Join (", ", panels) + "\nlabels: " + string.Join ("; ", labels)
+			+ "\nsprites: " + string.Join ("; ", sprites) + "\nbars: " + string.Join ("; ", bars) + "\n";
 		GameObject manager = GameObject.Find ("GameManager");
 		ScoreManager score = manager == null ? null : manager.GetComponent<ScoreManager> ();
 		if (manager != null)
@@ -132,5 +140,18 @@ public static class Host
 		if (score != null)
 			text += ", distance: " + (int)score.DistanceCoverd + ", coins: " + score.totalCoinCollect;
 		return text + ", balance: " + Applicasa.IAP.GetCurrentUserMainBalance () + "\n";
+	}
+
+	static bool UnderUi (Transform t)
+	{
+		for (; t != null; t = t.parent)
+			if (t.name == "UI Root")
+				return true;
+		return false;
+	}
+
+	static string Path (Component c)
+	{
+		return (c.transform.parent == null ? "" : c.transform.parent.name + "/") + c.name;
 	}
 }

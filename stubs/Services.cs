@@ -1,6 +1,6 @@
 // Stand-ins for the game's outside services and plug-ins, not rebuilt: AdMob ads, Flurry
-// analytics, the Facebook score post and the PackedSprite sprite animation print or record what
-// they would do. MonoPInvokeCallbackAttribute marks native callbacks; Vectrosity is only named.
+// analytics, the Facebook score post and the PackedSprite sprite animation print what they
+// would do. MonoPInvokeCallbackAttribute marks native callbacks; Vectrosity is only named.
 using System;
 using UnityEngine;
 
@@ -44,7 +44,7 @@ public static class Facebook
 	}
 }
 
-/// <summary>Sprite animation: remembers the animation it plays.</summary>
+/// <summary>Sprite animation: remembers and prints the animation it plays.</summary>
 public class PackedSprite : MonoBehaviour
 {
 	public string playing;
@@ -52,6 +52,7 @@ public class PackedSprite : MonoBehaviour
 	public void PlayAnim (string name)
 	{
 		playing = name;
+		Debug.Log ("sprite: " + name);
 	}
 }
 
