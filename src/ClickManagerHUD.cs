@@ -103,9 +103,9 @@ public class ClickManagerHUD : MonoBehaviour
 		audiomanagerScriptReff = GameObject.Find("AudioManager").GetComponent<AudiomanagerScript>();
 
 
-		// The Java bridge exists only on a device, so calling these classes in the editor would
-		// throw.
-		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {
+		// The Java bridge exists only on an Android device, so calling these classes in the editor
+		// or on an iPhone would throw.
+		if (Application.platform == RuntimePlatform.Android) {
 			AndroidJavaClass jc = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
 			mCurrentActivity = jc.GetStatic < AndroidJavaObject > ("currentActivity");
 			mShareContext = new AndroidJavaClass ("com.melrilin.sharingsdk.MainActivity");
@@ -127,7 +127,7 @@ public class ClickManagerHUD : MonoBehaviour
 
 		bg = _soundButton.transform.FindChild ("Background").gameObject.GetComponent<UISlicedSprite> ();
 
-		if (Application.platform == RuntimePlatform.Android && Application.platform == RuntimePlatform.IPhonePlayer) {
+		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer) {
 			currentUser = GameObject.Find ("ApplicasaManagement").GetComponent<StoreManagement> ().CurrentUser;
 			facebookInformation = GameObject.Find ("ApplicasaManagement").GetComponent<FacebookManagement> ();
 		}
@@ -629,7 +629,7 @@ public class ClickManagerHUD : MonoBehaviour
 	/// </summary>
 	void OnApplicationPause (bool pauseStatus)
 	{
-		if (gameStateScript.gameStateObj == GameState.GameStateEnum.GameStart) {
+		if (pauseStatus && gameStateScript.gameStateObj == GameState.GameStateEnum.GameStart) {
 			GamePauseHUD ();
 		}
 	}
@@ -663,6 +663,6 @@ public class ClickManagerHUD : MonoBehaviour
     
 	void OnApplicationQuit ()
 	{
-		PlayerPrefs.SetString ("sound", null);
+		PlayerPrefs.Save ();
 	}
 }

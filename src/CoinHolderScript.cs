@@ -17,8 +17,8 @@ public class CoinHolderScript : MonoBehaviour
 	{
 		coinSpawnPoint = transform.FindChild ("CoinSpawn1").transform;
 
-		// Takes the first pattern that is inactive. If every pattern is active, the field keeps
-		// the pattern picked before, or stays null on the first enable.
+		// Takes the first pattern that is inactive. If every pattern is active, none is placed.
+		selectedCoinPattern = null;
 		foreach (GameObject obs in coinPattern) {
 			if (!obs.activeSelf) { 
 				selectedCoinPattern = obs;
@@ -27,6 +27,8 @@ public class CoinHolderScript : MonoBehaviour
 		}
 
 
+		if (selectedCoinPattern == null)
+			return;
 		selectedCoinPattern.transform.position = coinSpawnPoint.position;
 		selectedCoinPattern.SetActiveRecursively (true);
 	}

@@ -209,7 +209,9 @@ public class CoinRot : MonoBehaviour
 	
 	IEnumerator PowerParticalReset()
 	{	
+		// The flash is kept here, as the next pickup changes the field before this one is hidden.
+		GameObject flash = selectPowerParticleEffect;
 		yield return new WaitForSeconds(0.2f);
-		selectPowerParticleEffect.SetActiveRecursively(false);
+		flash.SetActiveRecursively(false);
 	}
 }

@@ -32,9 +32,10 @@ public class GenerateEnemyScript : MonoBehaviour {
     void OnBecameVisible()
     {
 		
-		// The child is fetched again here because OnBecameVisible can fire before Start has
-		// assigned it.
+		// The child and the pool's script are fetched again here because OnBecameVisible can fire
+		// before Start has assigned them.
 		mySpawnPoint = transform.GetChild(0).transform;
+		obstacleEntryScript = GameObject.Find("GameManager").GetComponent<ObstacleEntryScript>();
 	
 		//When the enemey hits a target we get a random number to decide on which of the barrigade spawn points should he stay 
 		
@@ -59,6 +60,8 @@ public class GenerateEnemyScript : MonoBehaviour {
 			
 			if(target.gameObject.name.Equals("barricade_new") || target.gameObject.name.Equals("barricade_small"))
 			{
+				// A pooled barricade may still carry the tilt of an earlier side spawn point.
+				target.transform.eulerAngles = new Vector3(0,0,0);
 				//check what is the object no and change its euler angle according to the spwan points			
 				if(mySpawnPoint.name.Equals("PosThreeTerrain"))
 				{

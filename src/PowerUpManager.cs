@@ -153,7 +153,8 @@ public class PowerUpManager : MonoBehaviour {
         if (playerScript.playerRunSpeed < 75)
         {
 
-            ForPlayerSpeed=ForPlayerSpeed+0.1f;
+            // Rounded to one decimal, so the sums of 0.1f match ManageRange's bands.
+            ForPlayerSpeed=(float)Math.Round(ForPlayerSpeed+0.1f, 1);
             playerScript.playerRunSpeed = playerScript.playerRunSpeed + 5;
             playerScript.TriggerSpeed = true;
             Debug.Log("");
@@ -269,10 +270,13 @@ public class PowerUpManager : MonoBehaviour {
                 }
             CurrntPower = PowerState.none;
             tim = 1f;
-            // The multiplier label and the distance multiplier reset to 1x whichever power ended.
-            scoreMultiplierRunning = false;
-            scoreMultiplierLabel.text = "1x";
-            GetComponent<ScoreManager>().DefaultDisVal = 1;
+            // The multiplier label and the distance multiplier reset to 1x unless slot two holds the
+            // multiplier.
+            if (CurrentPower2 != PowerState.nxMultiplyer) {
+                scoreMultiplierRunning = false;
+                scoreMultiplierLabel.text = "1x";
+                GetComponent<ScoreManager>().DefaultDisVal = 1;
+            }
             clickmanager.invisibleProgressPowerImage();
             CancelInvoke("Repeate");
         }
@@ -309,9 +313,11 @@ public class PowerUpManager : MonoBehaviour {
 
 		CurrentPower2 = PowerState.none;
 		_secondTim= 1f;
-		scoreMultiplierRunning = false;
-		scoreMultiplierLabel.text = "1x";
-		GetComponent<ScoreManager>().DefaultDisVal = 1;
+		if (CurrntPower != PowerState.nxMultiplyer) {
+			scoreMultiplierRunning = false;
+			scoreMultiplierLabel.text = "1x";
+			GetComponent<ScoreManager>().DefaultDisVal = 1;
+		}
 		clickmanager.invisibleSecondProgressPowerImage();
 		CancelInvoke("RepeateSecondPower");
 	}
@@ -421,6 +427,8 @@ public class PowerUpManager : MonoBehaviour {
             ChangeDublejumpTexture();
             clickmanager.showProgressPowerImage("DoubleJump_Circle", "DoubleJump_icon_Glow");
         }
+        else if (selectedPower == PowerState.jumboCoin)
+            StartCoroutine("PowerReset", (float)PowerTimeJumbo);
 
     }
     /// <summary>
@@ -466,6 +474,8 @@ public class PowerUpManager : MonoBehaviour {
             ChangeDublejumpTexture();
             clickmanager.showSecondProgressPowerImage("DoubleJump_Circle", "DoubleJump_icon_Glow");
         }
+        else if (selectedPower == PowerState.jumboCoin)
+            StartCoroutine("PowerResetSEC", (float)PowerTimeJumbo);
 
     }
 	

@@ -205,7 +205,7 @@ public class ScrollViewScript : MonoBehaviour {
 	{	
 		audiomanagerScriptReff.MenuBtnSoundSound();
 		
-		scoreScript.mNerdFlurry.LogEvent("BucketsOfCoinsBuyButtonClick", false);
+		scoreScript.mNerdFlurry.LogEvent("SaveMeKeysBuyButtonClick", false);
 		storeInformation.BuySaveMeKeys ();
 		
 	}

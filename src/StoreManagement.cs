@@ -164,8 +164,8 @@ public class StoreManagement : MonoBehaviour {
 					ScoreToBeSubmitted = PlayerPrefs.GetInt("HighScore");
 				}
 				
-					//set the coin int
-					highScore = (int)scoreInformation.DistanceCoverd;
+					//set the coin int to the best distance, this run's or an earlier one
+					highScore = PlayerPrefs.GetInt("HighScore");
 		
 					if(currentUser.UserIsRegisteredFacebook)
 					{

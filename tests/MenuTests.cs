@@ -90,11 +90,21 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void SavedSoundOffIsAppliedOnTheNextStart ()
 	{
-		PlayerPrefs.SetString ("sound", "off");
+		Run ("wait 0.1", "press ClickManagerHUD CallSoundButton");
+		Engine.Broadcast ("OnApplicationQuit");
 		Engine.LoadScene ("test");
 		Run ("wait 0.1", "press ClickManagerHUD SettingButton", "wait 0.1");
 		Assert.True (Get<AudioSource> ("AudioManager").mute);
 		Assert.Equal ("sound_off", Sprite ("SoundBtn"));
+	}
+
+	[Fact]
+	public void StartsOnAnIPhoneWithoutTheAndroidBridge ()
+	{
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Engine.LoadScene ("test");
+		Run ("wait 0.1", "press ClickManagerHUD CallSoundButton");
+		Assert.Equal ("sound_off", Sprite ("SoundButton"));
 	}
 
 	[Fact]

@@ -77,13 +77,30 @@ public class RunTests : SceneTest
 		Run ("touch magnet", "touch invinci");
 		Assert.Equal (PowerUpManager.PowerState.invisiblity, Powers.CurrentPower2);
 		Assert.True (Hero.ActivateTornado && Shown ("Tornado") && Shown ("SecondPowerIcon"));
-		Run ("wait 5", "touch magnet", "wait 3");
+		Run ("wait 5");
+		Assert.False (Shown ("PowerFlash1") || Shown ("PowerFlash2"));
+		Run ("touch magnet", "wait 3");
 		Assert.Equal (PowerUpManager.PowerState.magnet, Powers.CurrntPower);
 		Assert.Equal (PowerUpManager.PowerState.none, Powers.CurrentPower2);
 		Assert.False (Hero.ActivateTornado || Shown ("SecondPowerIcon"));
 		Assert.False (Shown ("PowerGlow"));
 		Run ("wait 4.5");
 		Assert.Equal (PowerUpManager.PowerState.none, Powers.CurrntPower);
+	}
+
+	[Fact]
+	public void MultiplierStaysTwoXWhenThePowerInTheOtherSlotEnds ()
+	{
+		PlayerPrefs.SetInt ("MultiplierCount1", 2);
+		StartRun ();
+		Run ("touch DisDubler", "touch magnet", "wait 7.2");
+		Assert.Equal (PowerUpManager.PowerState.none, Powers.CurrentPower2);
+		Assert.Equal ("2x", Text ("Multiplier"));
+		Assert.Equal (2, Score.DefaultDisVal);
+		Run ("wait 3.5", "touch magnet", "wait 4", "touch DisDubler", "wait 3.2");
+		Assert.Equal (PowerUpManager.PowerState.none, Powers.CurrntPower);
+		Assert.Equal ("2x", Text ("Multiplier"));
+		Assert.Equal (2, Score.DefaultDisVal);
 	}
 
 	[Fact]
@@ -151,6 +168,7 @@ public class RunTests : SceneTest
 	[Fact]
 	public void ObstaclesArePlacedAfterFiveSecondsAndHiddenOffScreen ()
 	{
+		Obj ("SpawnMarker1").SendMessage ("OnBecameVisible");
 		StartRun ();
 		Run ("see SpawnMarker1");
 		Assert.False (Shown ("barricade_new") || Shown ("barricade_small") || Shown ("Obstacle_stoneEnd"));
@@ -171,6 +189,9 @@ public class RunTests : SceneTest
 		Run ("unsee Obstacle_stoneEnd");
 		Assert.False (Shown ("Obstacle_stoneEnd"));
 		Assert.Equal ("stone", Get<Renderer> ("stone_mesh").material.mainTexture.name);
+		Get<ObstacleEntryScript> ("GameManager").enemyPool = new[] { Obj ("barricade_new") };
+		Run ("see SpawnMarker2");
+		Assert.Equal (0, Obj ("barricade_new").transform.eulerAngles.z);
 	}
 
 	[Fact]
@@ -188,6 +209,17 @@ public class RunTests : SceneTest
 		Assert.True (pattern.transform.Find ("Coin1").gameObject.activeSelf);
 		Run ("wait 3", "disable TerrainPiece", "enable TerrainPiece");
 		Assert.Single (System.Array.FindAll (Get<AllArrayHolderScript> ("GameManager").coinPatternPool, p => p.activeSelf));
+	}
+
+	[Fact]
+	public void CoinHolderPlacesNothingWhileEveryPatternIsInUse ()
+	{
+		StartRun ();
+		Run ("wait 3");
+		for (int i = 0; i < 3; i++)
+			Run ("disable TerrainPiece", "enable TerrainPiece");
+		Run ("enable CoinHolder");
+		Assert.All (Get<AllArrayHolderScript> ("GameManager").coinPatternPool, p => Assert.Equal (Obj ("CoinSpawnA").transform.position.x, p.transform.position.x));
 	}
 
 	[Fact]
@@ -212,7 +244,7 @@ public class RunTests : SceneTest
 	{
 		StartRun ();
 		SetBalance (0);
-		Run ("touch Coins");
+		Run ("touch Coins", "wait 1");
 		EndRun ();
 		Assert.Equal (GameState.GameStateEnum.GameOver, State);
 		Assert.True (Shown ("GameOverHUD") && !Shown ("PlayHUD"));
@@ -225,6 +257,11 @@ public class RunTests : SceneTest
 		Assert.Equal (distance, PlayerPrefs.GetInt ("HighScore"));
 		Assert.Equal (distance, Applicasa.User.GetCurrentUser ().UserScore);
 		Assert.Contains ("facebook: score " + distance + " posted", log);
+		Run ("press ClickManagerHUD PlayBtnGmOver", "wait 0.1");
+		EndRun ();
+		Run ("wait 0.1");
+		Assert.True (Score.DistanceCoverd < distance);
+		Assert.Equal (distance, Get<StoreManagement> ("ApplicasaManagement").PlayerHighScore);
 	}
 
 	[Fact]

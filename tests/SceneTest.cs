@@ -15,6 +15,7 @@ public abstract class SceneTest : IDisposable
 		PlayerPrefs.DeleteAll ();
 		Engine.Quitting = false;
 		Time.timeScale = 1;
+		Application.platform = RuntimePlatform.Android;
 		Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 		Debug.Logged += log.Add;
 		Scenes.Register ();
