@@ -171,12 +171,7 @@ public class ClickManagerHUD : MonoBehaviour
 		slider = _progressbar.GetComponent<UISlider> ();
 		secondSlider = _secondProgressbar.GetComponent<UISlider> ();
         
-		audioSound = GameObject.Find ("/MyCam/Main Camera").gameObject.GetComponent<AudioSource> ();
-
-		// Start is already finished at this point, so this return changes nothing.
-		if (slider == null) {
-			return;
-		}
+		audioSound = GameObject.Find ("/MyCam/Main Camera").GetComponent<AudioSource> ();
 	}
 	#endregion
 
@@ -218,14 +213,14 @@ public class ClickManagerHUD : MonoBehaviour
 	
 		if (ShareButtonBool != true) {
 		
-			TweenPosition.Begin (grid.gameObject, 0.5f, new Vector3 (-11.44696f, -19.07788f, 0));
-			TweenPosition.Begin (bgGrid.gameObject, 0.5f, new Vector3 (-11.44696f, -19.07788f, 0));
+			TweenPosition.Begin (grid, 0.5f, new Vector3 (-11.44696f, -19.07788f, 0));
+			TweenPosition.Begin (bgGrid, 0.5f, new Vector3 (-11.44696f, -19.07788f, 0));
 			ShareButtonBool = true;
 		
 		} else {
 		
-			TweenPosition.Begin (grid.gameObject, 0.5f, new Vector3 (-11.44696f, -225.1249f, 0f));
-			TweenPosition.Begin (bgGrid.gameObject, 0.5f, new Vector3 (-11.44696f, -225.1249f, 0f));
+			TweenPosition.Begin (grid, 0.5f, new Vector3 (-11.44696f, -225.1249f, 0f));
+			TweenPosition.Begin (bgGrid, 0.5f, new Vector3 (-11.44696f, -225.1249f, 0f));
 			ShareButtonBool = false;
 
 		}

@@ -15,7 +15,7 @@ public class CoinHolderScript : MonoBehaviour
 	}
 	void OnEnable()
 	{
-		coinSpawnPoint = transform.FindChild ("CoinSpawn1").transform;
+		coinSpawnPoint = transform.FindChild ("CoinSpawn1");
 
 		// Takes the first pattern that is inactive. If every pattern is active, none is placed.
 		selectedCoinPattern = null;

@@ -71,7 +71,7 @@ public class CoinRot : MonoBehaviour
 			  selectPowerParticleEffect.transform.position = new Vector3(other.gameObject.transform.position.x , other.gameObject.transform.position.y + 8 , other.gameObject.transform.position.z);
 			  selectPowerParticleEffect.transform.rotation = Quaternion.identity;
 			  StartCoroutine(PowerParticalReset());
-			  ((ScoreManager)gameManager.GetComponent("ScoreManager")).DefaultDisVal = 2;
+			  gameManager.GetComponent<ScoreManager>().DefaultDisVal = 2;
 			  other.gameObject.SetActiveRecursively(false);
 		}
 		
@@ -83,9 +83,9 @@ public class CoinRot : MonoBehaviour
 			  // power slot.
 			  if(gameManager.CurrntPower == PowerUpManager.PowerState.CoinDubler || gameManager.CurrentPower2 == PowerUpManager.PowerState.CoinDubler)
 			  {
-					((ScoreManager)gameManager.GetComponent("ScoreManager")).totalCoinNormal(1, 2);
+					gameManager.GetComponent<ScoreManager>().totalCoinNormal(1, 2);
 			  }else{
-					((ScoreManager)gameManager.GetComponent("ScoreManager")).totalCoinNormal(1, 1);
+					gameManager.GetComponent<ScoreManager>().totalCoinNormal(1, 1);
 			  }
 
 			  selectParticleEffect = SelectCoinParticle();
@@ -126,7 +126,7 @@ public class CoinRot : MonoBehaviour
 		if(other.gameObject.tag =="jumboCoin")
 			{
 				
-				  ((ScoreManager)gameManager.GetComponent("ScoreManager")).totalCoinNormal(1,  gameManager.PowerTimeJumbo);
+				  gameManager.GetComponent<ScoreManager>().totalCoinNormal(1,  gameManager.PowerTimeJumbo);
 				  selectPowerParticleEffect = SelectPowerParticle();
 				  selectPowerParticleEffect.SetActiveRecursively(true);
 				  selectPowerParticleEffect.transform.position = new Vector3(other.gameObject.transform.position.x , other.gameObject.transform.position.y + 8 , other.gameObject.transform.position.z);
@@ -167,7 +167,6 @@ public class CoinRot : MonoBehaviour
 	/// </summary>
 	GameObject SelectCoinParticle()
 	{		
-		int i = 0;
 		foreach		(GameObject fx in coinParticleEffects)
 		{
 			if(!fx.active)
@@ -180,7 +179,6 @@ public class CoinRot : MonoBehaviour
 	
 	GameObject SelectPowerParticle()
 	{		
-		int i = 0;
 		foreach		(GameObject fx in PowerParticleEffects)
 		{
 			if(!fx.active)

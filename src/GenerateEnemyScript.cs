@@ -16,14 +16,14 @@ public class GenerateEnemyScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		temp = Camera.main.transform.FindChild("CamStart").transform;
+		temp = Camera.main.transform.FindChild("CamStart");
 
 		//In start the enemy should get the script which controls its spawn points and randomises the enemies 
 		obstacleEntryScript = GameObject.Find("GameManager").GetComponent<ObstacleEntryScript>();
 		
 		//get the spawn point 
 		
-		mySpawnPoint = transform.GetChild(0).transform;
+		mySpawnPoint = transform.GetChild(0);
 	}
 	
 	/// <summary>
@@ -34,7 +34,7 @@ public class GenerateEnemyScript : MonoBehaviour {
 		
 		// The child and the pool's script are fetched again here because OnBecameVisible can fire
 		// before Start has assigned them.
-		mySpawnPoint = transform.GetChild(0).transform;
+		mySpawnPoint = transform.GetChild(0);
 		obstacleEntryScript = GameObject.Find("GameManager").GetComponent<ObstacleEntryScript>();
 	
 		//When the enemey hits a target we get a random number to decide on which of the barrigade spawn points should he stay 
@@ -54,14 +54,14 @@ public class GenerateEnemyScript : MonoBehaviour {
 			//by just setting the barrigadeSpawnPoint of the enemy to the enemy 
 			//itself
 			
-			target.transform.position = mySpawnPoint.transform.position;
+			target.transform.position = mySpawnPoint.position;
 			
 			//check if the target is a Barrigade and change its rotations to be perpendicular with the terrain
 			
-			if(target.gameObject.name.Equals("barricade_new") || target.gameObject.name.Equals("barricade_small"))
+			if(target.name.Equals("barricade_new") || target.name.Equals("barricade_small"))
 			{
 				// A pooled barricade may still carry the tilt of an earlier side spawn point.
-				target.transform.eulerAngles = new Vector3(0,0,0);
+				target.transform.eulerAngles = Vector3.zero;
 				//check what is the object no and change its euler angle according to the spwan points			
 				if(mySpawnPoint.name.Equals("PosThreeTerrain"))
 				{
@@ -70,7 +70,7 @@ public class GenerateEnemyScript : MonoBehaviour {
 					target.transform.eulerAngles = new Vector3(0,0,16.65735f);
 				}	
 			}
-				if(target.gameObject.name.Equals("barricade_new") || target.gameObject.name.Equals("barricade_small"))
+				if(target.name.Equals("barricade_new") || target.name.Equals("barricade_small"))
 				{
 					//check what is the object no and change its euler angle according to the spwan points			
 					if(mySpawnPoint.name.Equals("PosFirstTerrain"))

@@ -58,8 +58,6 @@ public class ObstacleEntryScript : MonoBehaviour {
 	{
 		//get a random enemy
 		
-		int count = 0;
-		
 		// An inactive pool entry counts as free. At least one entry must be inactive, or the loop
 		// below never ends.
 		randomEnemy = Random.Range(0, enemyPool.Length);

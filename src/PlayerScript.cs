@@ -68,7 +68,7 @@ public class PlayerScript : MonoBehaviour
 		// next frame. The hero runs along negative x.
 		if(triggerSpeed)
 		{
-			moveDirection.x = -1*playerRunSpeed;
+			moveDirection.x = -playerRunSpeed;
 			triggerSpeed = false;
 		}
 

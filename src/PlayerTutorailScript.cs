@@ -78,7 +78,7 @@ public GameObject flyingLukaTxtScreen;
 		audiomanagerScriptReff = GameObject.Find("AudioManager").GetComponent<AudiomanagerScript>();
 		tornadoAnimTransform = transform.position;
 		tornadoAnim = transform.Find("Tornado").GetComponent<PackedSprite>();
-			playerSpriteAnim = this.GetComponent<PackedSprite>();
+			playerSpriteAnim = GetComponent<PackedSprite>();
 		kidTrailRenderer = transform.Find ("RollTrailRender").gameObject;
 		kidTrailRenderer.active = false;
 		playerMesh = GameObject.FindGameObjectWithTag ("PlayerMeshTag");
@@ -115,7 +115,7 @@ public GameObject flyingLukaTxtScreen;
 			if(triggerSpeed)
 			{
     	       	// The hero runs along negative x, so 40 becomes -40 units per second.
-    	       	moveDirection.x = -1*playerRunSpeed;
+    	       	moveDirection.x = -playerRunSpeed;
     	        triggerSpeed = false;
 				
     	    }
@@ -523,10 +523,10 @@ Invoke("LeftFingerEnabled",0f);
 	
 	void LeftFingerEnabled()
 	{
-		Debug.Log("jhasgdjhsdjhdgsss"+leftSideTutorialScreen.gameObject.transform.FindChild("Sprite (finger_01)").gameObject);
+		Debug.Log("jhasgdjhsdjhdgsss"+leftSideTutorialScreen.transform.FindChild("Sprite (finger_01)").gameObject);
 		// The hint child must be named exactly "Sprite (finger_01)"; otherwise FindChild returns
 		// null and this throws.
-		leftSideTutorialScreen.gameObject.transform.FindChild("Sprite (finger_01)").gameObject.SetActive(true);
+		leftSideTutorialScreen.transform.FindChild("Sprite (finger_01)").gameObject.SetActive(true);
 		
 	}
 	void RightFingerEnabled()

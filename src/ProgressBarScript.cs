@@ -6,8 +6,6 @@ public class ProgressBarScript : MonoBehaviour {
 
     void Awake() {
         slider = GetComponent<UISlider>();
-        if (slider == null)
-            return;
     }
 	// Use this for initialization
     void Start()

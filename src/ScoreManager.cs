@@ -49,7 +49,7 @@ public class ScoreManager : MonoBehaviour {
     public void TotaldistanceCoverd(float setval, int powerset)
     {
         // The multiplier is stored so that Update applies it on the following frames.
-        DefaultDisVal = 1* powerset;
+        DefaultDisVal = powerset;
         DistanceCoverd = DistanceCoverd + (setval * powerset);
 
     }

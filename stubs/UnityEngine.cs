@@ -48,7 +48,6 @@ namespace UnityEngine
 			Engine.Objects.Add (this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy {
 			get { return selfActive && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -177,11 +176,6 @@ namespace UnityEngine
 		public T GetComponent<T> () where T : Component
 		{
 			return gameObject.GetComponent<T> ();
-		}
-
-		public Component GetComponent (string type)
-		{
-			return gameObject.GetComponent (type);
 		}
 
 		public T GetComponentInChildren<T> () where T : Component
