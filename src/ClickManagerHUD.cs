@@ -49,9 +49,9 @@ public class ClickManagerHUD : MonoBehaviour
 	/// <summary>
 	/// Text passed to the share calls in ShareBtnCommon and ShareBtnWhatsapp.
 	/// </summary>
-	private string checkshare = "Bored of endless running through temples, tombs and cities? Welcome to the NightRuner with CUTE ALEX.Download it at:https://play.google.com/store/apps/details?id=com.nightrunner.melrilin";
+	private string shareText = "Bored of endless running through temples, tombs and cities? Welcome to the NightRuner with CUTE ALEX.Download it at:https://play.google.com/store/apps/details?id=com.nightrunner.melrilin";
 
-	bool ShareButtonBool;
+	bool shareGridShown;
 	private PowerUpManager powerUpManagerScript;
 	public float frist;
 	public float second;
@@ -96,7 +96,7 @@ public class ClickManagerHUD : MonoBehaviour
 	#region Start...
 	void Start ()
 	{
-		ShareButtonBool = false;
+		shareGridShown = false;
 		bG_anim_ScriptReff = GameObject.Find("Jungle_Layer_01").GetComponent<BG_anim_Script>();
 		bG_anim_ScriptReff2 = GameObject.Find("Jungle_Layer_02").GetComponent<BG_anim_Script>();
 		scoreScript = GameObject.Find("GameManager").GetComponent<ScoreManager>();
@@ -205,23 +205,23 @@ public class ClickManagerHUD : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Toggles the share grid between its shown and hidden positions. ShareButtonBool records which
+	/// Toggles the share grid between its shown and hidden positions. shareGridShown records which
 	/// position the grid was last tweened to.
 	/// </summary>
 	public void ShareButtonClick ()
 	{
 	
-		if (ShareButtonBool != true) {
+		if (!shareGridShown) {
 		
 			TweenPosition.Begin (grid, 0.5f, new Vector3 (-11.44696f, -19.07788f, 0));
 			TweenPosition.Begin (bgGrid, 0.5f, new Vector3 (-11.44696f, -19.07788f, 0));
-			ShareButtonBool = true;
+			shareGridShown = true;
 		
 		} else {
 		
 			TweenPosition.Begin (grid, 0.5f, new Vector3 (-11.44696f, -225.1249f, 0f));
 			TweenPosition.Begin (bgGrid, 0.5f, new Vector3 (-11.44696f, -225.1249f, 0f));
-			ShareButtonBool = false;
+			shareGridShown = false;
 
 		}
 	}
@@ -555,12 +555,12 @@ public class ClickManagerHUD : MonoBehaviour
 
 	public void ShareBtnCommon ()
 	{
-		mShareContext.CallStatic ("commomnSharing", new object[]{ checkshare });
+		mShareContext.CallStatic ("commomnSharing", new object[]{ shareText });
 	}
 
 	public void ShareBtnWhatsapp ()
 	{
-		mShareContext.CallStatic ("whatAppSharing", new object[]{ checkshare });
+		mShareContext.CallStatic ("whatAppSharing", new object[]{ shareText });
 	}
 	#endregion
 

@@ -44,8 +44,8 @@ public class DeactivateEnemyScript : MonoBehaviour {
 		if(gameObject.name.Equals("Obstacle_stoneEnd"))
 		{
 			// This assumes a child named "stone_mesh" exists under the stone obstacle.
-			GameObject stoneObjJ = transform.FindChild("stone_mesh").gameObject;
-			stoneObjJ.renderer.material.mainTexture = stoneOriginalTexture;
+			GameObject stoneMesh = transform.FindChild("stone_mesh").gameObject;
+			stoneMesh.renderer.material.mainTexture = stoneOriginalTexture;
 		}
 	}
 }

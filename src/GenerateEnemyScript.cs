@@ -12,11 +12,11 @@ public class GenerateEnemyScript : MonoBehaviour {
 	private bool obstaclePlaced;
 	private Transform objectLimit;
 	
-	private Transform temp;
+	private Transform camStart;
 	// Use this for initialization
 	void Start () 
 	{
-		temp = Camera.main.transform.FindChild("CamStart");
+		camStart = Camera.main.transform.FindChild("CamStart");
 
 		//In start the enemy should get the script which controls its spawn points and randomises the enemies 
 		obstacleEntryScript = GameObject.Find("GameManager").GetComponent<ObstacleEntryScript>();

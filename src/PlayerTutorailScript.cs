@@ -62,13 +62,13 @@ public class PlayerTutorailScript : MonoBehaviour
 	
 	public GameObject leftSideTutorialScreen;
 	public GameObject rightSideTutorialScreen;
-	private bool jumpres = false;
+	private bool jumped = false;
 	 public GameObject arrow;
 public GameObject flyingLukaTxtScreen;
 	private bool rightHandBool;
 	private bool leftHandBool;
 	private bool check;
-	private bool checknew ;
+	private bool timeFrozen ;
 	 private AudiomanagerScript audiomanagerScriptReff;
 		
     #endregion
@@ -123,7 +123,7 @@ public GameObject flyingLukaTxtScreen;
     	     
     	    if(player.isGrounded)
     	    {
-				jumpres = false;
+				jumped = false;
 				
     		    if(Physics.Raycast (transform.position, -transform.up, out hit,5))
 				{
@@ -210,23 +210,23 @@ public GameObject flyingLukaTxtScreen;
 			}
 		}
 	
-	// jumpres blocks a second jump until the controller is grounded again, where it is cleared.
-	if(Input.GetMouseButtonDown(0) && Input.mousePosition.x > Screen.width/2 && !jumpres)
+	// jumped blocks a second jump until the controller is grounded again, where it is cleared.
+	if(Input.GetMouseButtonDown(0) && Input.mousePosition.x > Screen.width/2 && !jumped)
 		{
 							if(rightHandBool)
 							{
 							
 						
-								// checknew marks a freeze set by a trigger zone, so the tap
+								// timeFrozen marks a freeze set by a trigger zone, so the tap
 								// resumes time only once per zone.
-								if(checknew)
+								if(timeFrozen)
 				{
 				Time.timeScale = 1.0f;
 				
-				checknew = false;
+				timeFrozen = false;
 			}
 				check = true;
-						jumpres = true;
+						jumped = true;
 			jumpEnable = true;
 			
 			rightSideTutorialScreen.SetActive(false);
@@ -269,10 +269,10 @@ public GameObject flyingLukaTxtScreen;
 				flyingLukaTxtScreen.SetActive(false);
 						
 				rolling = true;
-				if(checknew)
+				if(timeFrozen)
 				{
 				Time.timeScale = 1.0f;
-				checknew = false;
+				timeFrozen = false;
 				}
 				
 				check = true;
@@ -365,7 +365,7 @@ public GameObject flyingLukaTxtScreen;
     {
 		if(other.collider.tag == "FlyLukaTriger")
 		{
-			// Time scale zero freezes the level; only a tap handled in Update with checknew set
+			// Time scale zero freezes the level; only a tap handled in Update with timeFrozen set
 			// restores it to 1.
 			Time.timeScale = 0.0f;
 			
@@ -375,7 +375,7 @@ public GameObject flyingLukaTxtScreen;
 			// appears while the game is frozen.
 			Invoke("RightFingerEnabled",0f);
 			rightHandBool = true;
-			checknew = true;
+			timeFrozen = true;
 		}
 		else if(other.collider.tag == "BericadeTut")
 		{
@@ -385,7 +385,7 @@ public GameObject flyingLukaTxtScreen;
 Invoke("LeftFingerEnabled",0f);
 
 			
-		checknew = true;
+		timeFrozen = true;
 		}
 		
 		else if(other.collider.tag == "FrontLukaTut")
@@ -394,7 +394,7 @@ Invoke("LeftFingerEnabled",0f);
 			rightHandBool = true;
 			Time.timeScale = 0.0f;
 			leftHandBool = false;
-			checknew = true;
+			timeFrozen = true;
 		}
 		else if(other.collider.tag == "AboveTag")
 		{
@@ -410,7 +410,7 @@ Invoke("LeftFingerEnabled",0f);
 			flyingLukaTxtScreen.SetActive(true);
 			
 			Time.timeScale = 0.0f;
-			checknew = true;
+			timeFrozen = true;
 		}
 		
 		

@@ -72,8 +72,8 @@ public class PowerUpManager : MonoBehaviour {
     public GameObject FirstGlowProgressbarIcon;
     public GameObject SecondGlowProgressbarIcon;
     public int PowerTime = 20;
-    private float tim = 1f;
-    private float _secondTim = 1f;
+    private float firstBarValue = 1f;
+    private float secondBarValue = 1f;
     private TrailRenderer BoostTrailRendere;
     
     public Texture[] CoinTexture = new Texture[3];
@@ -200,7 +200,7 @@ public class PowerUpManager : MonoBehaviour {
     /// </summary>
     public void SetPowerUp(PowerState values) {
         if (CurrntPower == values) {
-            tim = 1f;
+            firstBarValue = 1f;
             FirstGlowProgressbarIcon.SetActive(false);
             // Stopping by name cancels the running reset, so the old timeout cannot end the
             // refreshed power early.
@@ -213,7 +213,7 @@ public class PowerUpManager : MonoBehaviour {
             
         }
         else if (CurrentPower2 == values) {
-            _secondTim = 1f;
+            secondBarValue = 1f;
             SecondGlowProgressbarIcon.SetActive(false);
             StopCoroutine("PowerResetSEC");
             CancelInvoke("RepeateSecondPower");
@@ -269,7 +269,7 @@ public class PowerUpManager : MonoBehaviour {
                     BoostTrailRendere.enabled = false;
                 }
             CurrntPower = PowerState.none;
-            tim = 1f;
+            firstBarValue = 1f;
             // The multiplier label and the distance multiplier reset to 1x unless slot two holds the
             // multiplier.
             if (CurrentPower2 != PowerState.nxMultiplyer) {
@@ -312,7 +312,7 @@ public class PowerUpManager : MonoBehaviour {
         }
 
 		CurrentPower2 = PowerState.none;
-		_secondTim= 1f;
+		secondBarValue= 1f;
 		if (CurrntPower != PowerState.nxMultiplyer) {
 			scoreMultiplierRunning = false;
 			scoreMultiplierLabel.text = "1x";
@@ -325,60 +325,60 @@ public class PowerUpManager : MonoBehaviour {
 
     /// <summary>
     /// Drains the bar by 1/duration each tick, so it reaches about 0 as the reset fires. With 7
-    /// seconds each tick removes about 0.143. When the slot is none, tim is left unchanged.
+    /// seconds each tick removes about 0.143. When the slot is none, firstBarValue is left unchanged.
     /// </summary>
     void Repeate() {
         if (CurrntPower == PowerState.CoinDubler) {
-            tim = tim - (1f / PowerTimeCoindubler);
+            firstBarValue = firstBarValue - (1f / PowerTimeCoindubler);
         }
         if (CurrntPower == PowerState.magnet) {
-            tim = tim - (1f / PowerTimeMagnet);
+            firstBarValue = firstBarValue - (1f / PowerTimeMagnet);
         }
         if (CurrntPower == PowerState.invisiblity) {
-            tim = tim - (1f / PowerTimeSheild);
+            firstBarValue = firstBarValue - (1f / PowerTimeSheild);
         }
         if (CurrntPower == PowerState.nxMultiplyer) {
-            tim = tim - (1f / PowerTimeMultiPlyer);
+            firstBarValue = firstBarValue - (1f / PowerTimeMultiPlyer);
         }
         if (CurrntPower == PowerState.BoostPowerup) {
-            tim = tim - (1f / PowerTimeBoost);
+            firstBarValue = firstBarValue - (1f / PowerTimeBoost);
         }
         if (CurrntPower == PowerState.jumboCoin) {
-            tim = tim - (1f / PowerTimeJumbo);
+            firstBarValue = firstBarValue - (1f / PowerTimeJumbo);
         }
         if (CurrntPower == PowerState.DubleJump) {
-            tim = tim - (1f / PowerTimeDubleJump);
+            firstBarValue = firstBarValue - (1f / PowerTimeDubleJump);
         }
-        clickmanager.progressSliderUpdate(tim);
+        clickmanager.progressSliderUpdate(firstBarValue);
 
     }
     
 	/// <summary>
-	/// Slot-two counterpart of Repeate, draining _secondTim.
+	/// Slot-two counterpart of Repeate, draining secondBarValue.
 	/// </summary>
 	void RepeateSecondPower() {
 	        if (CurrentPower2 == PowerState.CoinDubler) {
-	            _secondTim = _secondTim - (1f / PowerTimeCoindubler);
+	            secondBarValue = secondBarValue - (1f / PowerTimeCoindubler);
 	        }
 	        if (CurrentPower2 == PowerState.magnet) {
-	            _secondTim = _secondTim - (1f / PowerTimeMagnet);
+	            secondBarValue = secondBarValue - (1f / PowerTimeMagnet);
 	        }
 	        if (CurrentPower2 == PowerState.invisiblity) {
-	            _secondTim = _secondTim - (1f / PowerTimeSheild);
+	            secondBarValue = secondBarValue - (1f / PowerTimeSheild);
 	        }
 	        if (CurrentPower2 == PowerState.nxMultiplyer) {
-	            _secondTim = _secondTim - (1f / PowerTimeMultiPlyer);
+	            secondBarValue = secondBarValue - (1f / PowerTimeMultiPlyer);
 	        }
 	        if (CurrentPower2 == PowerState.BoostPowerup) {
-	            _secondTim = _secondTim - (1f / PowerTimeBoost);
+	            secondBarValue = secondBarValue - (1f / PowerTimeBoost);
 	        }
 	        if (CurrentPower2 == PowerState.jumboCoin) {
-	            _secondTim = _secondTim - (1f / PowerTimeJumbo);
+	            secondBarValue = secondBarValue - (1f / PowerTimeJumbo);
 	        }
             if (CurrentPower2 == PowerState.DubleJump) {
-                _secondTim = _secondTim - (1f / PowerTimeDubleJump);
+                secondBarValue = secondBarValue - (1f / PowerTimeDubleJump);
             }
-	        clickmanager.secondProgressSliderUpdate(_secondTim);
+	        clickmanager.secondProgressSliderUpdate(secondBarValue);
 	}
 
     /// <summary>

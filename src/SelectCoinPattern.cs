@@ -28,9 +28,9 @@ public class SelectCoinPattern : MonoBehaviour {
         if (startCoinPattern)
         {
             allArrayScript = GameObject.Find("GameManager").GetComponent<AllArrayHolderScript>();
-            int val = Random.Range(0, coinsSpawnPointArray.Length);
+            int spawnIndex = Random.Range(0, coinsSpawnPointArray.Length);
             target = allArrayScript.SelectCoinPattern();            
-            target.transform.position = coinsSpawnPointArray[val].transform.position;
+            target.transform.position = coinsSpawnPointArray[spawnIndex].transform.position;
             // Depth is forced to 0 so coins sit on the play plane whatever the spawn point's z.
             target.transform.position = new Vector3(target.transform.position.x, target.transform.position.y, 0);
             target.SetActiveRecursively(true);

@@ -53,8 +53,8 @@ public class StoreManagement : MonoBehaviour {
 	private int highScore;
 	private int powerJumboCountNew; 
 	private PowerUpManager powerUpManager;
-	private static string message; 
-	private static string messageGood;  
+	private static string coinPackBeingBought; 
+	private static string goodBeingBought;  
 	private static int numberOfKeys;
 	
 	//Singleton
@@ -202,7 +202,7 @@ public class StoreManagement : MonoBehaviour {
 
 			// The pack name is stored statically for HandleVirtualCurrencyPurchase, which receives
 			// no context of its own.
-			message = "StackOfCoins";
+			coinPackBeingBought = "StackOfCoins";
 
 			Applicasa.IAP.BuyVirtualCurrency(ApplicasaStore.stackOfCoins,HandleVirtualCurrencyPurchase);	
 		}
@@ -215,7 +215,7 @@ public class StoreManagement : MonoBehaviour {
 
 		if(playerOnlineInformation.IsPlayerOnline){
 
-			message = "BagOfCoins";
+			coinPackBeingBought = "BagOfCoins";
 			Applicasa.IAP.BuyVirtualCurrency(ApplicasaStore.bagOfCoins,HandleVirtualCurrencyPurchase);
 		}
 		else if(!playerOnlineInformation.IsPlayerOnline){
@@ -226,7 +226,7 @@ public class StoreManagement : MonoBehaviour {
 		
 		if(playerOnlineInformation.IsPlayerOnline){
 
-			message = "PileOfCoins";
+			coinPackBeingBought = "PileOfCoins";
 			Applicasa.IAP.BuyVirtualCurrency(ApplicasaStore.pileOfCoins,HandleVirtualCurrencyPurchase);
 		}
 
@@ -237,7 +237,7 @@ public class StoreManagement : MonoBehaviour {
 		
 		if(playerOnlineInformation.IsPlayerOnline){
 
-			message = "PilesOfCoins";
+			coinPackBeingBought = "PilesOfCoins";
 			Applicasa.IAP.BuyVirtualCurrency(ApplicasaStore.pilesOfCoins,HandleVirtualCurrencyPurchase);
 		}
 
@@ -251,9 +251,9 @@ public class StoreManagement : MonoBehaviour {
 	/// </summary>
 	public void BuyCoinDoubler(){
 			
-			// messageGood is set before the purchase, because the static callback uses it to
+			// goodBeingBought is set before the purchase, because the static callback uses it to
 			// decide which upgrade to raise. Two overlapping purchases would share this one value.
-			messageGood = "CoinDoubler";
+			goodBeingBought = "CoinDoubler";
 		
 			if(coinDoublerCount<7){
 				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.coinDoublers[coinDoublerCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
@@ -263,7 +263,7 @@ public class StoreManagement : MonoBehaviour {
 		
 		if(playerOnlineInformation.IsPlayerOnline){
 			
-			messageGood = "SaveMeKeys";
+			goodBeingBought = "SaveMeKeys";
 			
 			
 			Applicasa.IAP.BuyWithRealMoney(ApplicasaStore.save_me_keys,HandleVirtualGoodPurchase);
@@ -277,7 +277,7 @@ public class StoreManagement : MonoBehaviour {
 	
 	public void BuyMagnet(){
 			
-			messageGood = "Magnet";
+			goodBeingBought = "Magnet";
 			
 			// "<=6" and "<7" are the same cap: the maximum level is 7.
 			if(magnetCount<=6){
@@ -287,7 +287,7 @@ public class StoreManagement : MonoBehaviour {
 	
 	public void BuyTornadoPower(){
 			
-			messageGood = "tornado_Power";
+			goodBeingBought = "tornado_Power";
 			
 			if(tornadoPowerCount<=6){
 				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.tornadoPowers[tornadoPowerCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
@@ -296,7 +296,7 @@ public class StoreManagement : MonoBehaviour {
 	
 	public void BuyMultiplier(){
 			
-			messageGood = "Multiplier";
+			goodBeingBought = "Multiplier";
 			
 			if(doubleMultiplierCount<=6){
 				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.multipliers[doubleMultiplierCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
@@ -304,7 +304,7 @@ public class StoreManagement : MonoBehaviour {
 	}
 	public void BuyPowerBooster(){
 			
-			messageGood = "PowerBooster";
+			goodBeingBought = "PowerBooster";
 			if(powerBoostCount<=6){
 				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.powerBoosters[powerBoostCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
 			}
@@ -312,7 +312,7 @@ public class StoreManagement : MonoBehaviour {
 	
 	public void BuyJumboCoin(){
 			
-			messageGood = "JumboCoin";
+			goodBeingBought = "JumboCoin";
 			if(powerJumboCount<=6){
 				Applicasa.IAP.BuyVirtualGood(ApplicasaStore.jumboCoins[powerJumboCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
 			}
@@ -320,7 +320,7 @@ public class StoreManagement : MonoBehaviour {
 	
 	public void BuyDoubleJump(){
 			
-			messageGood = "DoubleJump";
+			goodBeingBought = "DoubleJump";
 			
 			if(doubleJumpCount<=6){
 			Applicasa.IAP.BuyVirtualGood(ApplicasaStore.doubleJumps[doubleJumpCount],1,Applicasa.Currency.MainCurrency,HandleVirtualGoodPurchase);
@@ -351,7 +351,7 @@ public class StoreManagement : MonoBehaviour {
 	} 
 	
 	/// <summary>
-	/// This is static, so it reaches the shop through the singleton instance and reads messageGood
+	/// This is static, so it reaches the shop through the singleton instance and reads goodBeingBought
 	/// from the most recent Buy call.
 	/// </summary>
 	[MonoPInvokeCallback(typeof(Applicasa.Action))]
@@ -362,7 +362,7 @@ public class StoreManagement : MonoBehaviour {
 		{
 			//Update the jump counts and make changes locally
 			
-			if(messageGood.Equals("CoinDoubler"))
+			if(goodBeingBought.Equals("CoinDoubler"))
 			{
 				// Order matters here: increment first, then show the price of the next level, then
 				// update the bar, then persist. A failed purchase leaves everything unchanged.
@@ -375,7 +375,7 @@ public class StoreManagement : MonoBehaviour {
 	
 			}
 			
-			else if(messageGood.Equals("Magnet"))
+			else if(goodBeingBought.Equals("Magnet"))
 			{
 				instance.magnetCount++;
 				instance.magnetLabel.text =  ApplicasaStore.magnets[instance.magnetCount].VirtualGoodMainCurrency.ToString();
@@ -384,7 +384,7 @@ public class StoreManagement : MonoBehaviour {
 	
 			}
 			
-			else if(messageGood.Equals("tornado_Power"))
+			else if(goodBeingBought.Equals("tornado_Power"))
 			{
 				
 				instance.tornadoPowerCount++;
@@ -394,7 +394,7 @@ public class StoreManagement : MonoBehaviour {
 
 			}
 			
-			else if(messageGood.Equals("Multiplier"))
+			else if(goodBeingBought.Equals("Multiplier"))
 			{
 				instance.doubleMultiplierCount++;
 				// The in-game multiplier label shows the level directly, for example level 3 shows
@@ -405,7 +405,7 @@ public class StoreManagement : MonoBehaviour {
 				PlayerPrefs.SetInt("MultiplierCount1",instance.doubleMultiplierCount);
 
 			}
-			else if(messageGood.Equals("PowerBooster"))
+			else if(goodBeingBought.Equals("PowerBooster"))
 			{
 				instance.powerBoostCount++;
 				instance.powerBoosterLabel.text =  ApplicasaStore.powerBoosters[instance.powerBoostCount].VirtualGoodMainCurrency.ToString();
@@ -413,14 +413,14 @@ public class StoreManagement : MonoBehaviour {
 				PlayerPrefs.SetInt("PowerBoostCount",instance.PowerBoostCount);
 
 			}
-			else if(messageGood.Equals("JumboCoin"))
+			else if(goodBeingBought.Equals("JumboCoin"))
 			{
 				instance.powerJumboCount++;
 				PlayerPrefs.SetInt("PowerJumboCount",instance.PowerJumboCount);
 				instance.powerJumboLabel.text =  ApplicasaStore.jumboCoins[instance.powerJumboCount].VirtualGoodMainCurrency.ToString();
 				instance.InitializeJumboCoinProgressBar();
 			}
-			else if (messageGood.Equals("DoubleJump"))
+			else if (goodBeingBought.Equals("DoubleJump"))
 			{
 				instance.doubleJumpCount++;
 				instance.doubleJumpLabel.text =  ApplicasaStore.doubleJumps[instance.doubleJumpCount].VirtualGoodMainCurrency.ToString();
@@ -448,19 +448,19 @@ public class StoreManagement : MonoBehaviour {
 		if (success)
 		{
 			//Do Nothing
-			if(message.Equals("StackOfCoins"))
+			if(coinPackBeingBought.Equals("StackOfCoins"))
 			{
 			 
 			}
-			if(message.Equals("BagOfCoins"))
+			if(coinPackBeingBought.Equals("BagOfCoins"))
 			{
 				
 			}
-			if(message.Equals("PileOfCoins"))
+			if(coinPackBeingBought.Equals("PileOfCoins"))
 			{
 				
 			}
-			if(message.Equals("PilesOfCoins"))
+			if(coinPackBeingBought.Equals("PilesOfCoins"))
 			{
 				
 			}
@@ -879,9 +879,9 @@ public class StoreManagement : MonoBehaviour {
 		
 		//handle the text here 
 		
-		foreach (string val in digits) {
+		foreach (string piece in digits) {
 			
-			number = val;
+			number = piece;
 			
 			
 		}
