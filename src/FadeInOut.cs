@@ -21,7 +21,7 @@ public class FadeInOut : MonoBehaviour
     }
     
     void FadeIn_First() {
-        TweenColor.Begin(Image_One,1, new Color (1f, 1f, 1f, 1f));
+        TweenColor.Begin(Image_One,1, Color.white);
         // The 2s gap leaves 1s for the fade and 1s of hold before the next step.
         Invoke("FadeIn_Second",2f);
     }
@@ -45,6 +45,6 @@ public class FadeInOut : MonoBehaviour
         TweenColor.Begin (Image_Four, 1, new Color (1f, 1f, 1f, 0f));
     }
     void FadeIn_Six() {
-        TweenColor.Begin (Image_Four, 1, new Color (1f, 1f, 1f, 1f));
+        TweenColor.Begin (Image_Four, 1, Color.white);
     }
 }
